@@ -1,0 +1,29 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Stores bools in PlayerPrefs as an int, 1 for true and 0 for false.
+/// </summary>
+public class PlayerPrefsBool
+{
+
+	public static void SetBool(string name, bool booleanValue)
+	{
+		PlayerPrefs.SetInt(name, booleanValue ? 1 : 0);
+	}
+
+	public static bool GetBool(string name)
+	{
+		// A missing key reads as 0, so it returns false.
+		return PlayerPrefs.GetInt(name) == 1 ? true : false;
+	}
+
+	public static bool GetBool(string name, bool defualtValue)
+	{
+		if (PlayerPrefs.HasKey(name))
+		{
+			return GetBool(name);
+		}
+		return defualtValue;
+	}
+}
