@@ -3,6 +3,87 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
+
+#region Structs
+
+/// <summary>
+/// A playable vehicle and its on-screen controls.
+/// </summary>
+[System.Serializable]
+public class PlayerList
+{
+	public GameObject playerObject;
+	public CanvasGroup playerControls;
+}
+
+[System.Serializable]
+public class Dialogs
+{
+	public Text coinsText;
+	public Text timerText;
+	public Text instructionText;
+	public Text levelFailReasonText;
+	public GameObject reasonObject;
+	public GameObject levelFail;
+	public GameObject levelComplete;
+	public GameObject gameComplete;
+	public GameObject gamePause;
+	public GameObject loadingScreen;
+}
+
+[System.Serializable]
+public class Sounds
+{
+	public GameObject countDown;
+	public GameObject levelComplete;
+	public GameObject levelFail;
+	public GameObject[] backgroundLoops;
+}
+
+/// <summary>
+/// One level: its root object, where the player starts, its time and its objectives in order.
+/// </summary>
+[System.Serializable]
+public class LevelDetail
+{
+	public GameObject levelObject;
+	public PrimaryPlayer primaryPlayer;
+	public LevelTimeSettings levelTimeSettings;
+	public LevelObjectives[] levelObjectives;
+}
+
+[System.Serializable]
+public class PrimaryPlayer
+{
+	public int playerIndex;
+	public Transform spawnPoint;
+}
+
+[System.Serializable]
+public class LevelTimeSettings
+{
+	public int minutes;
+	public int seconds;
+	public bool timePaused;
+}
+
+[System.Serializable]
+public class LevelObjectives
+{
+	public GameObject finishPoint;
+	public bool hidePreviousObjective;
+	public string objectiveInstruction;
+}
+
+[System.Serializable]
+public class GameDebugging
+{
+	public int objectivesLeft;
+	public int levelTime;
+}
+
+#endregion
+
 /// <summary>
 /// Drives one level scene: chooses the level and vehicle, shows objectives in order, runs the
 /// countdown and shows the win or fail dialog. In free mode it only shows "FREE" and no timer or

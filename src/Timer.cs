@@ -63,14 +63,14 @@ public class Timer : MonoBehaviour
 		{
 			// gameSate is never assigned here, so the count runs only if its default value is
 			// GAMEPLAYSTART_STATE.
-			if (levelTimer >= 0 && gameSate == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.Objective > 0)
+			if (levelTimer >= 0 && gameSate == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.objectives > 0)
 			{
 				levelTimer--;
 				minutes = (int)levelTimer / 60;
 				seconds = (int)levelTimer % 60;
 				timerText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 			}
-			else if (levelTimer == 0 && gameSate == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.Objective > 0)
+			else if (levelTimer == 0 && gameSate == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.objectives > 0)
 			{
 				Singleton<GameManager>.Instance.gameFailReason = "your time is up";
 				Singleton<GameManager>.Instance.gameStatus = "asdas";
