@@ -552,9 +552,7 @@ public class GameController : MonoBehaviour {
 		levelInstuction = levelDetail[currentLevel - 1].levelObjectives[finishCount].objectiveInstruction;
 
 		StartCoroutine(ObjectiveInstructionAnim(levelInstuction, dialogs.instructionText));
-		// The text is read before the coroutine has run its first step, so this checks what the
-		// label already holds, not the new instruction.
-		if (dialogs.instructionText.text.Length < 1)
+		if (levelInstuction.Length < 1)
 		{
 			Debug.LogError("No Instruction Text have been assigned in the inspector !");
 		}
@@ -658,6 +656,7 @@ public class GameController : MonoBehaviour {
 				starIndex = 0;
 				dialogs.levelComplete.SetActive(true);
 			}
+			StartCoroutine(starOnLevelComplete());
 		}
 		yield return new WaitForSeconds(2f);
 	}

@@ -71,16 +71,25 @@ public class GameSettingScript : MonoBehaviour
 	//Steering Control
 	public void SteeringSelected()
 	{
+		Singleton<GameManager>.Instance.isSteering = true;
+		Singleton<GameManager>.Instance.isTilt = false;
+		ControlsSprite();
 	}
 
 	// arrow control
 	public void ArrowSelected()
 	{
+		Singleton<GameManager>.Instance.isSteering = false;
+		Singleton<GameManager>.Instance.isTilt = false;
+		ControlsSprite();
 	}
 	
 	// tile control
 	public void TiltSelected()
 	{
+		Singleton<GameManager>.Instance.isSteering = false;
+		Singleton<GameManager>.Instance.isTilt = true;
+		ControlsSprite();
 	}
 	#endregion
 

@@ -6,11 +6,11 @@ public class InAppLock : MonoBehaviour
 	#region Start
 	void Start()
 	{
-		// Only reads values with defaults; nothing is written here.
+		// The first launch records itself and the first unlocked level.
 		if (!PlayerPrefsBool.GetBool(AppConstants.IS_FIRST_TIME))
 		{
-			PlayerPrefsBool.GetBool(AppConstants.IS_FIRST_TIME, true);
-			PlayerPrefs.GetInt(AppConstants.LEVEL_COUNTER_TO_UNLOCK, 1);
+			PlayerPrefsBool.SetBool(AppConstants.IS_FIRST_TIME, true);
+			PlayerPrefs.SetInt(AppConstants.LEVEL_COUNTER_TO_UNLOCK, 1);
 		}
 	}
 	#endregion

@@ -15,9 +15,8 @@ public class SplineLevelManager : MonoBehaviour {
 
     private void EnableSplineOnLevel()
     {
-        // currentLevel is 1-based. For levels 1..currentLevel, every spline except index
-        // currentLevel-1 is destroyed; entries past currentLevel stay.
-        for (int options = 0; options < Singleton<GameManager>.Instance.currentLevel; options++)
+        // currentLevel is 1-based: every spline except index currentLevel-1 is destroyed.
+        for (int options = 0; options < splineArray.Length; options++)
         {
             if (splineArray[options] != splineArray[Singleton<GameManager>.Instance.currentLevel - 1])
             {

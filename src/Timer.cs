@@ -61,9 +61,8 @@ public class Timer : MonoBehaviour
 	{
 		if (!isTimerPause)
 		{
-			// gameSate is never assigned here, so the count runs only if its default value is
-			// GAMEPLAYSTART_STATE.
-			if (levelTimer >= 0 && gameSate == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.objectives > 0)
+			gameSate = Singleton<GameManager>.Instance.gamestate;
+			if (levelTimer > 0 && gameSate == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.objectives > 0)
 			{
 				levelTimer--;
 				minutes = (int)levelTimer / 60;
