@@ -118,6 +118,7 @@ public class Parking : MonoBehaviour
             isparked = false;
             Singleton<GameManager>.Instance.canPickUp = false;
             oneTimeOnly = false;
+            CancelInvoke("LoadingParking");
         }
     }
 
