@@ -51,21 +51,14 @@ public static class Scenes
             steeringSprite = new[] { new Sprite { name = "Steering" }, new Sprite { name = "Steering" } },
             selectedUnselectedSprite = new[] { new Sprite { name = "Unselected" }, new Sprite { name = "Selected" } },
         };
-        var buttons = new (string name, UnityAction action)[]
-        {
-            ("SoundButton", settings.SoundOnOffMethod), ("ArrowButton", settings.ArrowSelected),
-            ("TiltButton", settings.TiltSelected), ("SteeringButton", settings.SteeringSelected),
-        };
-        var made = new List<Button>();
-        foreach (var (name, action) in buttons)
-        {
-            made.Add(Make(name, canvas, default, typeof(Image), typeof(Button)).GetComponent<Button>());
-            made[made.Count - 1].onClick.AddListener(action);
-        }
-        ui.soundBtn = made[0];
-        ui.arrowBtn = made[1];
-        ui.tiltBtn = made[2];
-        ui.steeringBtn = made[3];
+        ui.soundBtn = Make("SoundButton", canvas, default, typeof(Image), typeof(Button)).GetComponent<Button>();
+        ui.arrowBtn = Make("ArrowButton", canvas, default, typeof(Image), typeof(Button)).GetComponent<Button>();
+        ui.tiltBtn = Make("TiltButton", canvas, default, typeof(Image), typeof(Button)).GetComponent<Button>();
+        ui.steeringBtn = Make("SteeringButton", canvas, default, typeof(Image), typeof(Button)).GetComponent<Button>();
+        ui.soundBtn.onClick.AddListener(settings.SoundOnOffMethod);
+        ui.arrowBtn.onClick.AddListener(settings.ArrowSelected);
+        ui.tiltBtn.onClick.AddListener(settings.TiltSelected);
+        ui.steeringBtn.onClick.AddListener(settings.SteeringSelected);
         Set(settings, "gameSettingUI", ui);
 
         var moreGames = Make("MoreGames", canvas, default, typeof(MoreGames)).GetComponent<MoreGames>();
