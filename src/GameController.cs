@@ -296,6 +296,8 @@ public class GameController : MonoBehaviour {
 	private void ResetVariables()
 	{
 		Singleton<GameManager>.Instance.gameStatus = null;
+		Singleton<GameManager>.Instance.gameFailReason = null;
+		Singleton<GameManager>.Instance.fuelOutIndication = false;
 	}
 
 

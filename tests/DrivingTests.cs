@@ -84,7 +84,7 @@ public class DrivingTests
     }
 
     [Fact]
-    public void FuelDrainsWarnsAtHalfOpensTheStationsAndRunsOutIntoALoss()
+    public void FuelDrainsWarnsAtHalfOpensTheStationsAndRunsOutIntoALossThatARetryStartsAfresh()
     {
         Play.StartLevel(1);
         Play.Do("wait 66");
@@ -98,5 +98,11 @@ public class DrivingTests
         Play.Do("wait 59");
         Assert.Equal("Ran Out of Fuel", Play.Text("ReasonText"));
         Assert.True(Play.Shown("LevelFail"));
+
+        Play.Do("click Retry", "wait 0.1");
+        Assert.False(Play.Game.fuelOutIndication);
+        Assert.Null(Play.Game.gameFailReason);
+        Play.Do("wait 70");
+        Assert.True(Play.Game.fuelOutIndication && Play.Get<BoxCollider>("FuelStation").enabled);
     }
 }
