@@ -1,5 +1,6 @@
-// The start: registers the game's scenes on the engine stand-in, opens LevelSelection and plays
-// from typed commands, one a line, doing what a player or the engine would. README lists them.
+// The start: registers the game's scenes on the engine stand-in, opens LevelSelection (through the
+// main menu) and plays from typed commands, one a line, doing what a player or the engine would.
+// README lists them.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,6 +16,8 @@ public static class Program
     public static void Main()
     {
         Scenes.Register();
+        // The main menu's first frame records a first launch, as it does when the game opens.
+        Execute("scene " + GameScenes.MainMenu);
         Execute("scene " + GameScenes.LevelSelection);
         for (string line; (line = Console.ReadLine()) != null && line.Trim() != "quit";)
         {

@@ -83,11 +83,12 @@ public static class Scenes
         GameObject buttonBG = Make("LevelButtons", canvas, default);
         buttonBG.tag = "LevelButtonBG";
         GameObject[] groups = { Make("GroupOne", buttonBG, default), Make("GroupTwo", buttonBG, default) };
-        var levelButtons = new Button[4];
+        // One button for each level that GamePlay holds, one a page.
+        var levelButtons = new Button[2];
         for (int i = 0; i < levelButtons.Length; i++)
         {
             int level = i + 1;
-            levelButtons[i] = Make("Level" + level, groups[i / 2], default, typeof(Image), typeof(Button)).GetComponent<Button>();
+            levelButtons[i] = Make("Level" + level, groups[i], default, typeof(Image), typeof(Button)).GetComponent<Button>();
             Make("Lock" + level, levelButtons[i].gameObject, default, typeof(Image));
             levelButtons[i].onClick.AddListener(() => script.SelectLevelOnClick(level));
         }
@@ -113,7 +114,7 @@ public static class Scenes
     /// Carrier mode with two playable levels. The car spawns at the origin facing +z; level 1 is a
     /// checkpoint at z 20 and a parking spot at z 40, level 2 a passenger pickup at z 40 and a
     /// checkpoint at z 80. A pedestrian stands at x 20, water lies at x -20, a passenger waits at
-    /// z -20 and the fuel station, open when the fuel is under half, is at (20, 0, 20).
+    /// z -20 and the fuel station, open when the fuel is under half, is at (20, 0, 20) with the levels.
     /// </summary>
     public static void GamePlay()
     {
@@ -225,7 +226,7 @@ public static class Scenes
         fuel.tag = "FuelBarGameObject";
         GameObject fuelAlert = Make("FuelAlert", hud, default, typeof(RectTransform));
         fuelAlert.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 960);
-        GameObject station = ParkingZone("FuelStation", null, new Vector3(20, 0, 20), typeof(FuelParking), hud, null);
+        GameObject station = ParkingZone("FuelStation", levels, new Vector3(20, 0, 20), typeof(FuelParking), hud, null);
         station.GetComponent<BoxCollider>().enabled = false;
         var fuelBar = fuel.GetComponent<FuelBar>();
         Set(fuelBar, "fuelImageFill", Make("FuelFill", fuel, default, typeof(Image)).GetComponent<Image>());

@@ -44,13 +44,13 @@ public class LevelSelectionScript : MonoBehaviour {
 	{
 		Init();
 		MethodListenerInit();
-		LevelInit();
 
 		// First time initialiazation
 		if (!Singleton<GameManager>.Instance.initialized)
 		{
 			InitializeGame();
 		}
+		LevelInit();
 
 		AdsManager.ShowAdmobInterstitialMethod();
 	}

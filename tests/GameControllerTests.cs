@@ -23,9 +23,10 @@ public class GameControllerTests
     [Fact]
     public void FreeModeShowsFreeAndNoLevel()
     {
-        Play.Launch("MainMenu", "platform Android", "scene GamePlay");
+        Play.Launch("LevelSelection", "platform Android", "click Level1", "wait 3");
         Assert.Equal("FREE", Play.Text("TimerText"));
         Assert.False(Play.Shown("Levels") || Play.Shown("FuelBar"));
+        Assert.DoesNotContain("Error", Play.Log.ToString());
     }
 
     [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 public class LevelSelectionTests
 {
     [Fact]
-    public void LevelsPastTheSavedUnlockAreLocked()
+    public void LevelsPastTheSavedUnlockAreLockedFromTheFirstVisitOfALaunch()
     {
         Play.Launch("LevelSelection");
         Assert.True(Play.Get<Button>("Level1").interactable);
@@ -16,10 +16,9 @@ public class LevelSelectionTests
         Assert.False(Play.Get<Button>("Level2").interactable);
         Assert.True(Play.Find("Lock2").activeSelf);
 
-        Play.Unlocked(3);
-        Assert.True(Play.Get<Button>("Level3").interactable);
-        Assert.False(Play.Get<Button>("Level4").interactable);
-        Assert.True(Play.Find("Lock4").activeSelf);
+        Play.Unlocked(2);
+        Assert.True(Play.Get<Button>("Level2").interactable);
+        Assert.False(Play.Find("Lock2").activeSelf);
     }
 
     [Fact]

@@ -21,6 +21,20 @@ public static class Play
     public static void Launch(string scene, params string[] commands)
     {
         EngineHost.Reset();
+        Relaunch(scene, commands);
+    }
+
+    /// <summary>A player who has unlocked that level launches the game again at level selection.</summary>
+    public static void Unlocked(int level)
+    {
+        EngineHost.Reset();
+        PlayerPrefs.SetInt(AppConstants.LEVEL_COUNTER_TO_UNLOCK, level);
+        Relaunch("LevelSelection");
+    }
+
+    /// <summary>A launch with the prefs saved before it: no objects or shared state; then the scene opens.</summary>
+    private static void Relaunch(string scene, params string[] commands)
+    {
         foreach (Type shared in new[] { typeof(Singleton<GameManager>), typeof(Singleton<GameSaveData>) })
         {
             shared.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -32,19 +46,11 @@ public static class Play
         Do(commands);
     }
 
-    /// <summary>A player who has unlocked that level comes back to level selection.</summary>
-    public static void Unlocked(int level)
-    {
-        Launch("MainMenu");
-        PlayerPrefs.SetInt(AppConstants.LEVEL_COUNTER_TO_UNLOCK, level);
-        Do("scene LevelSelection", "scene MainMenu", "scene LevelSelection");
-    }
-
     /// <summary>Opens that level from level selection, with the levels up to it unlocked.</summary>
     public static void StartLevel(int level)
     {
         Unlocked(level);
-        Do("click Level" + level, "wait 0.06");
+        Do(level > 1 ? "click RightNav" : "", "click Level" + level, "wait 0.06");
     }
 
     public static void Do(params string[] commands)

@@ -1,7 +1,10 @@
-// Stand-in for the Unity engine's services: Time, Input, Application, PlayerPrefs (kept in memory),
-// Debug (to the console), AudioListener, WaitForSeconds and the inspector attributes.
+// Stand-in for the Unity engine's services: Time, Input, Application, PlayerPrefs (kept in a file
+// beside the program), Debug (to the console), AudioListener, WaitForSeconds and the inspector
+// attributes.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -41,14 +44,49 @@ namespace UnityEngine
         public static void OpenURL(string url) => Console.WriteLine("OpenURL " + url);
     }
 
+    /// <summary>
+    /// Kept between launches, as Unity keeps them, in PlayerPrefs.txt beside the program, one
+    /// key=value a line: read on first use, written on each change.
+    /// </summary>
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        private static readonly string path = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        private static Dictionary<string, int> ints;
+
+        private static Dictionary<string, int> Ints
+        {
+            get
+            {
+                if (ints == null)
+                {
+                    ints = new Dictionary<string, int>();
+                    foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
+                    {
+                        int separator = line.LastIndexOf('=');
+                        ints[line.Substring(0, separator)] = int.Parse(line.Substring(separator + 1));
+                    }
+                }
+                return ints;
+            }
+        }
+
         public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int defaultValue) => ints.TryGetValue(key, out int value) ? value : defaultValue;
-        public static void SetInt(string key, int value) => ints[key] = value;
-        public static bool HasKey(string key) => ints.ContainsKey(key);
-        public static void DeleteAll() => ints.Clear();
+        public static int GetInt(string key, int defaultValue) => Ints.TryGetValue(key, out int value) ? value : defaultValue;
+        public static bool HasKey(string key) => Ints.ContainsKey(key);
+
+        public static void SetInt(string key, int value)
+        {
+            Ints[key] = value;
+            Save();
+        }
+
+        public static void DeleteAll()
+        {
+            Ints.Clear();
+            Save();
+        }
+
+        private static void Save() => File.WriteAllLines(path, ints.Select(pair => pair.Key + "=" + pair.Value));
     }
 
     public static class Debug
