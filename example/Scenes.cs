@@ -9,6 +9,9 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
+    /// <summary>The levels that GamePlay holds, each with its button in LevelSelection.</summary>
+    private const int PlayableLevels = 2;
+
     /// <summary>One builder per scene, in the order of GameScenes.</summary>
     public static void Register()
     {
@@ -83,8 +86,8 @@ public static class Scenes
         GameObject buttonBG = Make("LevelButtons", canvas, default);
         buttonBG.tag = "LevelButtonBG";
         GameObject[] groups = { Make("GroupOne", buttonBG, default), Make("GroupTwo", buttonBG, default) };
-        // One button for each level that GamePlay holds, one a page.
-        var levelButtons = new Button[2];
+        // One button a page.
+        var levelButtons = new Button[PlayableLevels];
         for (int i = 0; i < levelButtons.Length; i++)
         {
             int level = i + 1;
@@ -292,7 +295,7 @@ public static class Scenes
             loadingScreen = Make("Loading", dialogs, default),
         };
         gameController.sounds = sounds;
-        gameController.playableLevels = 2;
+        gameController.playableLevels = PlayableLevels;
         gameController.levelDetail = new[]
         {
             Level(level1, Make("Spawn1", level1, default).transform, 2, 30,

@@ -50,7 +50,11 @@ public static class Play
     public static void StartLevel(int level)
     {
         Unlocked(level);
-        Do(level > 1 ? "click RightNav" : "", "click Level" + level, "wait 0.06");
+        if (level > 1)
+        {
+            Do("click RightNav");
+        }
+        Do("click Level" + level, "wait 0.06");
     }
 
     public static void Do(params string[] commands)
