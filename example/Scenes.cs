@@ -48,7 +48,7 @@ public static class Scenes
         var settings = Make("Settings", canvas, default, typeof(GameSettingScript)).GetComponent<GameSettingScript>();
         var ui = new GameSettingUI
         {
-            soundOnOffSprite = new[] { new Sprite { name = "SoundOn" }, new Sprite { name = "SoundOff" } },
+            soundOnOffSprite = new[] { new Sprite { name = "SoundOff" }, new Sprite { name = "SoundOn" } },
             arrowSprite = new[] { new Sprite { name = "Arrow" }, new Sprite { name = "Arrow" } },
             tiltSprite = new[] { new Sprite { name = "Tilt" }, new Sprite { name = "Tilt" } },
             steeringSprite = new[] { new Sprite { name = "Steering" }, new Sprite { name = "Steering" } },

@@ -59,17 +59,29 @@ public class BikeMobileControl : MonoBehaviour {
 		if (pressedAccel == false && pressedReverse == false){
 			if(bikeInput > 0){
 				bikeInput -= Time.deltaTime*gravity;
+				if(bikeInput <= 0){
+					bikeInput = 0;
+				}
 			}
-			if(bikeInput <= 0){
-				bikeInput = 0;
+			else if(bikeInput < 0){
+				bikeInput += Time.deltaTime*gravity;
+				if(bikeInput >= 0){
+					bikeInput = 0;
+				}
 			}
 		}
 		if (pressedRight == false && pressedLeft == false){
 			if(bikeSteerInput > 0){
 				bikeSteerInput -= Time.deltaTime*gravity;
+				if(bikeSteerInput <= 0){
+					bikeSteerInput = 0;
+				}
 			}
-			if(bikeSteerInput <= 0){
-				bikeSteerInput = 0;
+			else if(bikeSteerInput < 0){
+				bikeSteerInput += Time.deltaTime*gravity;
+				if(bikeSteerInput >= 0){
+					bikeSteerInput = 0;
+				}
 			}
 		}
 	}

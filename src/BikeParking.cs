@@ -85,6 +85,7 @@ public class BikeParking : MonoBehaviour {
                 {
                     oneTimeOnly = true;
                     //call the function to perform the loading operation of the parking loading
+                    CancelInvoke("LoadingParking");
                     InvokeRepeating("LoadingParking", 1, 0.05f);
                 }
             }

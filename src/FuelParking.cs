@@ -84,6 +84,7 @@ public class FuelParking : MonoBehaviour {
                 {
                     oneTimeOnly = true;
                     //call the function to perform the loading operation of the parking loading
+                    CancelInvoke("LoadingParking");
                     InvokeRepeating("LoadingParking", 1, 0.08f);
                 }
             }

@@ -103,11 +103,11 @@ public class GameSettingScript : MonoBehaviour
 		if (Singleton<GameManager>.Instance.soundOff)
 		{
 			Singleton<GameManager>.Instance.soundOff = false;
-			ChangeSprite(gameSettingUI.soundBtn, gameSettingUI.soundOnOffSprite[0]);
+			ChangeSprite(gameSettingUI.soundBtn, gameSettingUI.soundOnOffSprite[1]);
 		}
 		else
 		{
-			ChangeSprite(gameSettingUI.soundBtn, gameSettingUI.soundOnOffSprite[1]);
+			ChangeSprite(gameSettingUI.soundBtn, gameSettingUI.soundOnOffSprite[0]);
 			Singleton<GameManager>.Instance.soundOff = true;
 		}
 

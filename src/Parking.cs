@@ -93,6 +93,7 @@ public class Parking : MonoBehaviour
                     oneTimeOnly = true;
                     // The fill starts after 1 s and adds 0.02 every 0.05 s, so it takes 50 ticks
                     // (about 2.5 s) to go from 0 to full.
+                    CancelInvoke("LoadingParking");
                     InvokeRepeating("LoadingParking", 1f, 0.05f);
                 }
             }
