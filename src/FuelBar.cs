@@ -109,11 +109,11 @@ public class FuelBar : MonoBehaviour {
         }
 
         //after completing the fuel warning characters 
-        LeanTween.moveY(fuelAlertDialog.GetComponent<RectTransform>(), 960f, 2).setEase(LeanTweenType.easeOutQuad).setDelay(0.6f).setOnComplete(ShowTheTextStoptCoRoutine);
+        LeanTween.moveY(fuelAlertDialog.GetComponent<RectTransform>(), 960f, 2).setEase(LeanTweenType.easeOutQuad).setDelay(0.6f).setOnComplete(ShowTheTextStopCoRoutine);
     }
 
     //if the warning dialog is not hidden but the cooroutine is wasted , this function called
-    private void ShowTheTextStoptCoRoutine()
+    private void ShowTheTextStopCoRoutine()
     {
         StopCoroutine(FuelInstruction());
     }

@@ -122,7 +122,7 @@ public class GameController : MonoBehaviour {
 	[Separator("Only For Debugging")]
 	public GameDebugging gameDebugging;
 
-	private string levelInstuction = string.Empty;
+	private string levelInstruction = string.Empty;
 
 	private GameObject mainPlayer;
 
@@ -486,7 +486,7 @@ public class GameController : MonoBehaviour {
 			}
 		}
 
-		#region Only For Debuggin gObjectives-Left and Time-Options
+		#region Only For Debugging Objectives-Left and Time-Options
 
 		Singleton<GameManager>.Instance.objectives = levelDetail[currentLevel - 1].levelObjectives.Length;
 		gameDebugging.objectivesLeft = Singleton<GameManager>.Instance.objectives;
@@ -550,11 +550,11 @@ public class GameController : MonoBehaviour {
 		// dialog appearance here
 		LeanTween.moveY(dialogs.instructionText.transform.parent.gameObject.GetComponent<RectTransform>(), 0, 1f).setEase(LeanTweenType.easeOutQuad).setDelay(.6f);
 
-		levelInstuction = string.Empty;
-		levelInstuction = levelDetail[currentLevel - 1].levelObjectives[finishCount].objectiveInstruction;
+		levelInstruction = string.Empty;
+		levelInstruction = levelDetail[currentLevel - 1].levelObjectives[finishCount].objectiveInstruction;
 
-		StartCoroutine(ObjectiveInstructionAnim(levelInstuction, dialogs.instructionText));
-		if (levelInstuction.Length < 1)
+		StartCoroutine(ObjectiveInstructionAnim(levelInstruction, dialogs.instructionText));
+		if (levelInstruction.Length < 1)
 		{
 			Debug.LogError("No Instruction Text have been assigned in the inspector !");
 		}
@@ -722,7 +722,7 @@ public class GameController : MonoBehaviour {
 
 		// save star
 		GameSaveData.Instance.Stars += starsCount;
-		GameDataHelper.SaveProgess();
+		GameDataHelper.SaveProgress();
 		yield return starsWait;
 
 		Time.timeScale = 0.001f;
@@ -745,7 +745,7 @@ public class GameController : MonoBehaviour {
 		if (currentLevel == GameSaveData.Instance.unlockLevel)
 		{
 			GameSaveData.Instance.unlockLevel++;
-			GameDataHelper.SaveProgess();
+			GameDataHelper.SaveProgress();
 		}
 	}
 

@@ -13,7 +13,7 @@ public class GameDataHelper
         GameSaveData.Instance.unlockLevel = PlayerPrefs.GetInt(AppConstants.LEVEL_COUNTER_TO_UNLOCK, 1);
     }
 
-    public static void SaveProgess()
+    public static void SaveProgress()
     {
         PlayerPrefs.SetInt(STARS_KEY, GameSaveData.Instance.Stars);
         PlayerPrefs.SetInt(AppConstants.LEVEL_COUNTER_TO_UNLOCK, GameSaveData.Instance.unlockLevel);

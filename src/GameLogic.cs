@@ -130,13 +130,13 @@ public class GameLogic : MonoBehaviour {
         // so they appear one after another.
         foreach (var currentPassenger in passengers)
         {
-            Person peronObject = currentPassenger.GetComponent<Person>();
+            Person personObject = currentPassenger.GetComponent<Person>();
             yield return new WaitForSeconds(0.1f);
             currentPassenger.SetActive(true);
             yield return new WaitForSeconds(0.01f);
-            peronObject.PersonScaling();
-            peronObject.IsWalk = true;
-            peronObject.PersonWalkRunAnim(isPassengerDroped);
+            personObject.PersonScaling();
+            personObject.IsWalk = true;
+            personObject.PersonWalkRunAnim(isPassengerDroped);
         }
 
         yield return new WaitForSeconds(1.5f);

@@ -196,10 +196,10 @@ public class LevelSelectionScript : MonoBehaviour {
 
         loadingBG.gameObject.SetActive(true);
 
-        StartCoroutine(LoadGameIenumrator());
+        StartCoroutine(LoadGameIEnumerator());
     }
 
-    IEnumerator LoadGameIenumrator()
+    IEnumerator LoadGameIEnumerator()
     {
         async = SceneManager.LoadSceneAsync(nextScene.ToString());
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Person : MonoBehaviour
 {
-    private Animator personAimator;
+    private Animator personAnimator;
     private Collider personCollider;
 
     // Person Reference
@@ -43,7 +43,7 @@ public class Person : MonoBehaviour
     {
         // Walking always starts off, whatever value the inspector holds.
         isWalk = false;
-        personAimator = GetComponent<Animator>();
+        personAnimator = GetComponent<Animator>();
         personCollider = GetComponent<Collider>();
     }
 
@@ -54,17 +54,17 @@ public class Person : MonoBehaviour
         if (walkAnim == true)
         {
             // The Animator controller needs triggers named "Walk", "Run" and "Idle".
-            personAimator.SetTrigger("Walk");
+            personAnimator.SetTrigger("Walk");
         }
         else
         {
-            personAimator.SetTrigger("Run");
+            personAnimator.SetTrigger("Run");
         }
     }
 
     public void PersonIdleAnim()
     {
-        personAimator.SetTrigger("Idle");
+        personAnimator.SetTrigger("Idle");
     }
 
     public void PersonHide()

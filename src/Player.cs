@@ -82,7 +82,7 @@ public class Player : MonoBehaviour
         }
     }
 
-    private void OnDestory()
+    private void OnDestroy()
     {
     }
 

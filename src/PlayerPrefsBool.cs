@@ -18,12 +18,12 @@ public class PlayerPrefsBool
 		return PlayerPrefs.GetInt(name) == 1 ? true : false;
 	}
 
-	public static bool GetBool(string name, bool defualtValue)
+	public static bool GetBool(string name, bool defaultValue)
 	{
 		if (PlayerPrefs.HasKey(name))
 		{
 			return GetBool(name);
 		}
-		return defualtValue;
+		return defaultValue;
 	}
 }

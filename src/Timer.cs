@@ -8,7 +8,7 @@ public class Timer : MonoBehaviour
 {
 	[Header("Timer Text")]
 	[SerializeField] private Text timerText;
-	private GAMESTATE gameSate;
+	private GAMESTATE gameState;
 	[HideInInspector]
 	public bool isTimerPause;
 	private int minutes;
@@ -61,15 +61,15 @@ public class Timer : MonoBehaviour
 	{
 		if (!isTimerPause)
 		{
-			gameSate = Singleton<GameManager>.Instance.gamestate;
-			if (levelTimer > 0 && gameSate == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.objectives > 0)
+			gameState = Singleton<GameManager>.Instance.gamestate;
+			if (levelTimer > 0 && gameState == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.objectives > 0)
 			{
 				levelTimer--;
 				minutes = (int)levelTimer / 60;
 				seconds = (int)levelTimer % 60;
 				timerText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 			}
-			else if (levelTimer == 0 && gameSate == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.objectives > 0)
+			else if (levelTimer == 0 && gameState == GAMESTATE.GAMEPLAYSTART_STATE && Singleton<GameManager>.Instance.objectives > 0)
 			{
 				Singleton<GameManager>.Instance.gameFailReason = "your time is up";
 				Singleton<GameManager>.Instance.gameStatus = "asdas";

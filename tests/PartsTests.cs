@@ -112,7 +112,7 @@ public class PartsTests
 
         GameSaveData.Instance.unlockLevel = 4;
         GameSaveData.Instance.Stars = 7;
-        GameDataHelper.SaveProgess();
+        GameDataHelper.SaveProgress();
         GameSaveData.Instance.unlockLevel = 1;
         GameSaveData.Instance.Stars = 0;
         GameDataHelper.LoadProgress();
