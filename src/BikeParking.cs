@@ -13,7 +13,7 @@ public class BikeParking : MonoBehaviour {
     private GameObject currentPlayer;
 
     private GameObject WheelFLCollider;
-    private GameObject WheelRR2Collider;
+    private GameObject WheelRRCollider;
 
     [Header("GameLogic Script")]
     [SerializeField] private GameLogic gameLogic;
@@ -75,8 +75,8 @@ public class BikeParking : MonoBehaviour {
             isparked = true;        
 
             //when wheel gameObject perform the collider with the truckparking game object
-            if ((parkingFL.bounds.Intersects(WheelFLCollider.GetComponent<Collider>().bounds) && parkingRR.bounds.Intersects(WheelRR2Collider.GetComponent<Collider>().bounds))
-                || (parkingFL.bounds.Intersects(WheelRR2Collider.GetComponent<Collider>().bounds) && parkingRR.bounds.Intersects(WheelFLCollider.GetComponent<Collider>().bounds)))
+            if ((parkingFL.bounds.Intersects(WheelFLCollider.GetComponent<Collider>().bounds) && parkingRR.bounds.Intersects(WheelRRCollider.GetComponent<Collider>().bounds))
+                || (parkingFL.bounds.Intersects(WheelRRCollider.GetComponent<Collider>().bounds) && parkingRR.bounds.Intersects(WheelFLCollider.GetComponent<Collider>().bounds)))
             {
                 wheelBounded = true;
                 // Guards against starting a second InvokeRepeating while the wheels stay on the
@@ -156,7 +156,7 @@ public class BikeParking : MonoBehaviour {
     private void GetVehicleWheels()
     {
         WheelFLCollider = GameObject.FindGameObjectWithTag("PlayerWheelFLCollider");
-        WheelRR2Collider = GameObject.FindGameObjectWithTag("PlayerWheelRRCollider");
+        WheelRRCollider = GameObject.FindGameObjectWithTag("PlayerWheelRRCollider");
     }
 
     //when player parked to the defined stationary box

@@ -9,7 +9,7 @@ public class FuelParking : MonoBehaviour {
     private GameObject currentPlayer;
 
     private GameObject WheelFLCollider;
-    private GameObject WheelRR2Collider;
+    private GameObject WheelRRCollider;
 
     //to achive the bl_MiniMapItem of a current item
     [Header("bl Mini-Map Item")]
@@ -76,8 +76,8 @@ public class FuelParking : MonoBehaviour {
             isparked = true;
 
             //when wheel gameObject perform the collider with the truckparking game object
-            if ((parkingFL.bounds.Intersects(WheelFLCollider.GetComponent<Collider>().bounds) && parkingRR.bounds.Intersects(WheelRR2Collider.GetComponent<Collider>().bounds))
-                || (parkingFL.bounds.Intersects(WheelRR2Collider.GetComponent<Collider>().bounds) && parkingRR.bounds.Intersects(WheelFLCollider.GetComponent<Collider>().bounds)))
+            if ((parkingFL.bounds.Intersects(WheelFLCollider.GetComponent<Collider>().bounds) && parkingRR.bounds.Intersects(WheelRRCollider.GetComponent<Collider>().bounds))
+                || (parkingFL.bounds.Intersects(WheelRRCollider.GetComponent<Collider>().bounds) && parkingRR.bounds.Intersects(WheelFLCollider.GetComponent<Collider>().bounds)))
             {
                 wheelBounded = true;
                 if (!oneTimeOnly)
@@ -161,7 +161,7 @@ public class FuelParking : MonoBehaviour {
         bool isWheelPerformedRight = false;
 
         // Unity object truthiness: false for unassigned or destroyed references.
-        if (parkingFL && parkingRR && WheelRR2Collider && WheelFLCollider)
+        if (parkingFL && parkingRR && WheelRRCollider && WheelFLCollider)
         {
             isWheelPerformedRight = true;
         }
@@ -197,6 +197,6 @@ public class FuelParking : MonoBehaviour {
     private void GetVehicleWheels()
     {
         WheelFLCollider = GameObject.FindGameObjectWithTag("PlayerWheelFLCollider");
-        WheelRR2Collider = GameObject.FindGameObjectWithTag("PlayerWheelRRCollider");
+        WheelRRCollider = GameObject.FindGameObjectWithTag("PlayerWheelRRCollider");
     }
 }

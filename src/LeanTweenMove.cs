@@ -2,14 +2,14 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class LeanTweenMove : MonoBehaviour {
-    RectTransform mainButton2;
+    RectTransform rectTransform;
     public float YAxisStartVal;
     public float YAxisEndVal;
     public float XAxisVal;
 
     // Use this for initialization
     void Awake () {
-        mainButton2 = GetComponent<RectTransform>();
+        rectTransform = GetComponent<RectTransform>();
     }
 
     void Start () {
@@ -21,7 +21,7 @@ public class LeanTweenMove : MonoBehaviour {
     /// </summary>
     private void OnEnable()
     {
-        LeanTween.alpha(mainButton2, 0, 2).setFrom(1).setDelay(1).setEase(LeanTweenType.easeOutQuad);
+        LeanTween.alpha(rectTransform, 0, 2).setFrom(1).setDelay(1).setEase(LeanTweenType.easeOutQuad);
         LeanTween.moveY(gameObject.GetComponent<RectTransform>(), YAxisEndVal, 2).setEase(LeanTweenType.easeOutQuad).setDelay(0.6f).setOnComplete(this.HideObject);
     }
 
