@@ -29,7 +29,7 @@ public class ButtonUIController : MonoBehaviour, IPointerDownHandler, IPointerUp
         pressing = false;
     }
 	void OnPress(bool isPressed){
-		if (isPressed) pressing = true; else pressing = false;
+		pressing = isPressed;
 	}
 	// Update is called once per frame
 	void Update () {

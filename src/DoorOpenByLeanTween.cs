@@ -20,11 +20,11 @@ public class DoorOpenByLeanTween : MonoBehaviour {
     {
         // setSpeed overrides the 1 s duration, so the time to open depends on the distance to
         // travel.
-        LeanTween.moveLocalZ(this.gameObject, 1f * ZAxisEndVal, 1f).setSpeed(1.5f).setEase(LeanTweenType.easeOutExpo);
+        LeanTween.moveLocalZ(this.gameObject, ZAxisEndVal, 1f).setSpeed(1.5f).setEase(LeanTweenType.easeOutExpo);
     }
 
     public void DoorClose()
     {
-        LeanTween.moveLocalZ(this.gameObject, 1f * ZAxisStartVal, 1f).setSpeed(1.5f).setEase(LeanTweenType.easeOutExpo);
+        LeanTween.moveLocalZ(this.gameObject, ZAxisStartVal, 1f).setSpeed(1.5f).setEase(LeanTweenType.easeOutExpo);
     }
 }

@@ -15,7 +15,7 @@ public class PlayerPrefsBool
 	public static bool GetBool(string name)
 	{
 		// A missing key reads as 0, so it returns false.
-		return PlayerPrefs.GetInt(name) == 1 ? true : false;
+		return PlayerPrefs.GetInt(name) == 1;
 	}
 
 	public static bool GetBool(string name, bool defaultValue)
